@@ -84,7 +84,7 @@ namespace Adventure.Scene2
 
             if (!Global.SavedExclGuy) People.Add(new ExclamationNPC(new Word("ExclGuy"), new Vector2(44f, 10f)));
 
-            People.Add(new NPC(new Word("Henry"), Global.Content.Load<Texture2D>("Sprites\\Guard"), new Vector2(17f, 14f), Rectangle.Empty, false));
+            People.Add(new NPC(new Word("Henry"), Global.Content.Load<Texture2D>("Sprites\\guard"), new Vector2(17f, 14f), Rectangle.Empty, false));
         }
 
         internal static bool IsInCity()

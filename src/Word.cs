@@ -15,7 +15,7 @@ namespace Adventure
 			Action = action;
 		}
 
-		public Word(string name, string[] synonyms)
+		public Word(string name, params string[] synonyms)
 		{
 			Name = name;
 			Synonyms = synonyms;

@@ -1,0 +1,10 @@
+namespace Adventure
+{
+    public enum GameState
+    {
+        Title,
+        Menu,
+        Intro,
+        Game
+    }
+}

@@ -1,0 +1,11 @@
+namespace LANTALORXnaAdventureBase
+{
+    public static class Program
+    {
+        static void Main()
+        {
+            using (AdventureGame Game = new AdventureGame())
+                Game.Run();
+        }
+    }
+}

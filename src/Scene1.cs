@@ -165,6 +165,8 @@ namespace Adventure.Scene1
                         return "You're too far away from the <SU>well</RV>.";
                     }
                 case GameAction.Steal:
+                    if (Global.HasMoney)
+                        break;
                     if (Global.DistanceToPlayer(WellLocation) <= 80f)
                     {
                         if (Global.SceneNPCs.ClosestDistance(WellLocation) > DistanceThreshold)

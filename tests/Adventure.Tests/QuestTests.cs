@@ -29,6 +29,7 @@ namespace Adventure.Tests
             Say("LOOK AT THE WELL");
             Assert.Contains("scoop up the coins", Say("STEAL COINS"));
             Assert.True(Global.HasMoney);
+            Say("STEAL COINS");
 
             WalkTo(1, 15);
             WalkTo(58, 19);

@@ -56,7 +56,7 @@ namespace Adventure
             for (int i = 0; i < Global.Inventory.Count; i++)
                 Lines.Add(i == Selected ? Highlight + "> " + Global.Inventory[i].Name.Name + Plain : "  " + Global.Inventory[i].Name.Name);
             Lines.Add("");
-            Lines.AddRange(Wrap(Global.Inventory[Selected].InventoryDescription ?? ""));
+            Lines.AddRange(Wrap(Global.Inventory[Selected].InventoryDescription));
             Pages.Clear();
             AddPages(Lines);
         }

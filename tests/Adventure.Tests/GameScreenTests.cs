@@ -16,7 +16,7 @@ namespace Adventure.Tests
         public void ParserAnswersWithTheNamedObject()
         {
             TestGame.NewGame();
-            Assert.Equal("The river appears preternaturally still.", Say("LOOK AT THE RIVER").Replace("<RV>", "").Replace("</RV>", "").Split('\n')[0]);
+            Assert.StartsWith("The <RV>river</RV> appears preternaturally still.", Say("LOOK AT THE RIVER"));
             Assert.Equal("Too many stones to carry away all at once.", Say("GRAB CROSSING"));
             Assert.Contains("suspiciously still", Say("LOOK"));
             Assert.Equal("You're so hot right now.", Say("look me"));
@@ -102,7 +102,6 @@ namespace Adventure.Tests
 
             Vector2 Standing = Global.Avatar.Position;
             TestGame.Press(Keys.Down);
-            UI.Update();
             Game.Update();
             Assert.Contains(">Wool", TestGame.Text(MessageBox.PageGraphics));
             Assert.Contains("ovinetreasure", TestGame.Text(MessageBox.PageGraphics));

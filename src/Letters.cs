@@ -446,7 +446,7 @@ namespace Adventure
         {
             Letters Out = AppendTo;
             Vector2 Pos = new Vector2(8, 16); //Force characters to be in line
-            using (System.IO.FileStream FStream = new System.IO.FileStream(FileName.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.IO.FileMode.Open))
+            using (System.IO.FileStream FStream = new System.IO.FileStream(FileName.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 using (System.IO.BinaryReader BReader = new System.IO.BinaryReader(FStream, System.Text.Encoding.ASCII))
                 {

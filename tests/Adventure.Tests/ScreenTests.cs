@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Adventure;
@@ -123,6 +124,19 @@ namespace Adventure.Tests
             Assert.Equal(new Vector2(9 * 8 + 4, 3 * 16 + 8), Loaded.Last.Value.Position);
             Assert.Equal(new Color(10, 20, 30), Loaded.Last.Value.Colour);
             Assert.Equal(new Color(1, 2, 3), Loaded.Last.Value.BackGround.Colour);
+
+            // A read-only file, for root too, as in a read-only install.
+            File.SetUnixFileMode(FileName, UnixFileMode.UserRead);
+            Process.Start("chattr", new[] { "+i", FileName }).WaitForExit();
+            try
+            {
+                Assert.Equal(4, Letters.LoadScene(FileName).Count);
+            }
+            finally
+            {
+                Process.Start("chattr", new[] { "-i", FileName }).WaitForExit();
+                File.SetUnixFileMode(FileName, UnixFileMode.UserRead | UnixFileMode.UserWrite);
+            }
 
             File.WriteAllText(FileName, "\u0018TUNDRA24");
             Assert.Null(Letters.LoadScene(FileName));

@@ -780,12 +780,12 @@ namespace Adventure.Scene3
 
         public override string GetSceneCollision()
         {
-            return Global.BaseDirectory + "Content\\Levels\\Scene3c.lantalor";
+            return Global.BaseDirectory + "Content\\Levels\\Scene3c.tnd";
         }
 
         public override string GetSceneFile()
         {
-            return Global.BaseDirectory + "Content\\Levels\\Scene3.lantalor";
+            return Global.BaseDirectory + "Content\\Levels\\Scene3.tnd";
         }
     }
 }

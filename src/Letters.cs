@@ -445,7 +445,6 @@ namespace Adventure
         public static Letters LoadScene(string FileName, Letters AppendTo, Vector2 Offset)
         {
             Letters Out = AppendTo;
-            Vector2 Pos = new Vector2(8, 16); //Force characters to be in line
             using (System.IO.FileStream FStream = new System.IO.FileStream(FileName.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 using (System.IO.BinaryReader BReader = new System.IO.BinaryReader(FStream, System.Text.Encoding.ASCII))
@@ -455,18 +454,15 @@ namespace Adventure
                     Color CurCol = Color.White;
 
                     Color CurBackCol = Color.Black;
-                    char[] Red = new char[9];
-                    Red = BReader.ReadChars(9);
-                    bool UsePalette = new string(Red).Equals(((char)24) + "TUNDRA24");
-                    byte[] Mon;
+                    char[] Header = BReader.ReadChars(9);
+                    bool CorrectVersion = new string(Header).Equals(((char)24) + "TUNDRA24");
+                    byte[] Bytes;
 
-                    if (!UsePalette) throw new Exception("Incorrect level file version");
+                    if (!CorrectVersion) throw new Exception("Incorrect level file version");
 
-                    int cache;
-                    byte cache2;
-                    string modify;
+                    string Character;
 
-                    Mon = new byte[4];
+                    Bytes = new byte[4];
 
                     while (BReader.PeekChar() >= 0)
                     {
@@ -475,55 +471,53 @@ namespace Adventure
                             CurPos.X = 0;
                             CurPos.Y++;
                         }
-                        Mon[0] = BReader.ReadByte();
-                        if (Mon[0] == 1)
+                        Bytes[0] = BReader.ReadByte();
+                        if (Bytes[0] == 1)
                         {
                             BReader.ReadBytes(3);
-                            cache = BReader.ReadInt32();
-                            cache2 = BReader.ReadByte();
-                            CurPos.X = cache2;
-                            CurPos.Y = cache;
+                            CurPos.Y = BReader.ReadInt32();
+                            CurPos.X = BReader.ReadByte();
                         }
-                        else if (Mon[0] == 2)
+                        else if (Bytes[0] == 2)
                         {
-                            modify = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
-                            Mon = BReader.ReadBytes(4);
-                            CurCol = new Color(Mon[1], Mon[2], Mon[3]);
+                            Character = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
+                            Bytes = BReader.ReadBytes(4);
+                            CurCol = new Color(Bytes[1], Bytes[2], Bytes[3]);
 
-                            if (!modify.Equals(" "))
-                                Out.AddLast(new Letter(modify, CurCol, CurPos * Pos + Letter.Origin + Offset, CurBackCol));
+                            if (!Character.Equals(" "))
+                                Out.AddLast(new Letter(Character, CurCol, CurPos * Global.CharSize + Letter.Origin + Offset, CurBackCol));
 
                             CurPos.X++;
                         }
-                        else if (Mon[0] == 4)
+                        else if (Bytes[0] == 4)
                         {
-                            modify = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
-                            Mon = BReader.ReadBytes(4);
-                            CurBackCol = new Color(Mon[1], Mon[2], Mon[3]);
+                            Character = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
+                            Bytes = BReader.ReadBytes(4);
+                            CurBackCol = new Color(Bytes[1], Bytes[2], Bytes[3]);
 
-                            if (!modify.Equals(" "))
-                                Out.AddLast(new Letter(modify, CurCol, CurPos * Pos + Letter.Origin + Offset, CurBackCol));
+                            if (!Character.Equals(" "))
+                                Out.AddLast(new Letter(Character, CurCol, CurPos * Global.CharSize + Letter.Origin + Offset, CurBackCol));
 
                             CurPos.X++;
                         }
-                        else if (Mon[0] == 6)
+                        else if (Bytes[0] == 6)
                         {
-                            modify = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
-                            Mon = BReader.ReadBytes(4);
-                            CurCol = new Color(Mon[1], Mon[2], Mon[3]);
+                            Character = Convert.ToString(ASCIItoChar(BReader.ReadByte()));
+                            Bytes = BReader.ReadBytes(4);
+                            CurCol = new Color(Bytes[1], Bytes[2], Bytes[3]);
 
-                            Mon = BReader.ReadBytes(4);
-                            CurBackCol = new Color(Mon[1], Mon[2], Mon[3]);
-                            if (!modify.Equals(" "))
-                                Out.AddLast(new Letter(modify, CurCol, CurPos * Pos + Letter.Origin + Offset, CurBackCol));
+                            Bytes = BReader.ReadBytes(4);
+                            CurBackCol = new Color(Bytes[1], Bytes[2], Bytes[3]);
+                            if (!Character.Equals(" "))
+                                Out.AddLast(new Letter(Character, CurCol, CurPos * Global.CharSize + Letter.Origin + Offset, CurBackCol));
 
                             CurPos.X++;
                         }
                         else
                         {
-                            modify = Convert.ToString(ASCIItoChar(Mon[0]));
-                            if (!modify.Equals(" "))
-                                Out.AddLast(new Letter(modify, CurCol, CurPos * Pos + Letter.Origin + Offset, CurBackCol));
+                            Character = Convert.ToString(ASCIItoChar(Bytes[0]));
+                            if (!Character.Equals(" "))
+                                Out.AddLast(new Letter(Character, CurCol, CurPos * Global.CharSize + Letter.Origin + Offset, CurBackCol));
 
                             CurPos.X++;
                         }

@@ -12,9 +12,9 @@ namespace MyFramework
 		public static Color RandomizeColour(Color colour, float Factor)
 		{
 			Random rnd = new Random();
-			byte Red = Convert.ToByte(MathHelper.Clamp(colour.R + rnd.Next((int)Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
-			byte Green = Convert.ToByte(MathHelper.Clamp(colour.G + rnd.Next((int)Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
-			byte Blue = Convert.ToByte(MathHelper.Clamp(colour.B + rnd.Next((int)Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
+			byte Red = Convert.ToByte(MathHelper.Clamp(colour.R + rnd.Next(Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
+			byte Green = Convert.ToByte(MathHelper.Clamp(colour.G + rnd.Next(Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
+			byte Blue = Convert.ToByte(MathHelper.Clamp(colour.B + rnd.Next(Convert.ToInt16(256 * Factor * 2)) - Factor * 256f, 0, 255));
 
 			return new Color(Red, Green, Blue, colour.A);
 		}

@@ -118,7 +118,7 @@ namespace Adventure
             if (!MessageBox.Showing && !MessageBox.WasShowing)
             {
                 Global.CurrentScene.Update();
-                for (int VirtKey = 0x41; VirtKey < 0x5B; VirtKey++)
+                for (int VirtKey = (int)Keys.A; VirtKey <= (int)Keys.Z; VirtKey++)
                     if (KeyboardHandler.isKeyPressed((Keys)VirtKey))
                         Text += (char)VirtKey;
                 if (KeyboardHandler.isKeyPressed(Keys.Space))

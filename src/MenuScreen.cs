@@ -27,7 +27,7 @@ namespace Adventure
 			if (Global.Bloom != null)
 			{
 				Global.Batch.End();
-				Global.Bloom.Draw((GameTime)null);
+				Global.Bloom.Draw(null);
 				Global.Batch.Begin();
 			}
 			MessageBox.Draw();

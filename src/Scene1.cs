@@ -499,7 +499,7 @@ namespace Adventure.Scene1
 
         public override void RebuildActorMap()
         {
-            Global.ActorCollisionMap = new bool[80, 30];
+            Global.ActorCollisionMap = new bool[Global.Columns, Global.Rows];
 
             foreach (NPC Sheepie in Sheep)
             {

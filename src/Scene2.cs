@@ -94,7 +94,7 @@ namespace Adventure.Scene2
 
         public override void RebuildActorMap()
         {
-            Global.ActorCollisionMap = new bool[80, 30];
+            Global.ActorCollisionMap = new bool[Global.Columns, Global.Rows];
 
             foreach (NPC NPC in People)
             {

@@ -737,7 +737,7 @@ namespace Adventure.Scene3
         
         public override void RebuildActorMap()
         {
-			Global.ActorCollisionMap = new bool[80, 30];
+			Global.ActorCollisionMap = new bool[Global.Columns, Global.Rows];
 			foreach (NPC n in People)
 			{
 			    n.AddToCollisionMap();

@@ -58,7 +58,7 @@ namespace Adventure.Scene4
 
         public override void RebuildActorMap()
         {
-            Global.ActorCollisionMap = new bool[80, 30];
+            Global.ActorCollisionMap = new bool[Global.Columns, Global.Rows];
             foreach (NPC Person in People)
                 Person.AddToCollisionMap();
         }

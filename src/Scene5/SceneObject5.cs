@@ -31,7 +31,7 @@ namespace Adventure.Scene5
 
         public override void RebuildActorMap()
         {
-            Global.ActorCollisionMap = new bool[80, 30];
+            Global.ActorCollisionMap = new bool[Global.Columns, Global.Rows];
             foreach (NPC Person in People)
                 Person.AddToCollisionMap();
         }

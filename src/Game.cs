@@ -58,7 +58,7 @@ namespace Adventure
         public static void NewGame()
         {
             Global.Avatar = new Hero(new Vector2(74, 16));
-            Scene D = new Scene1.SceneObject1();
+            Scene FirstScene = new Scene1.SceneObject1();
             Global.HasMoney = false;
             Global.RightScreenMessage = false;
             Global.SupermarketMessage = false;
@@ -78,14 +78,14 @@ namespace Adventure
             Global.BonusScore = false;
             Global.Inventory.Clear();
             Global.Scenes.Clear();
-            Global.Scenes.Add(D);
+            Global.Scenes.Add(FirstScene);
             Global.Scenes.Add(new Scene2.SceneObject2());
             Global.Scenes.Add(new Scene3.SceneObject3());
             Global.Scenes.Add(new Scene4.SceneObject4());
             Global.Scenes.Add(new Scene5.SceneObject5());
             Global.CurrentScene = null;
             PrevCommand = "";
-            Game.ChangeScene(D);
+            Game.ChangeScene(FirstScene);
             GameRunning = true;
         }
 

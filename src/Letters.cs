@@ -320,7 +320,7 @@ namespace Adventure
                     Letter NewLetter = CopyFrom.Value;
 
                     NewSceneCopy.AddLast(CurLetter);
-                    int Spd = Global.Randomizer.Next(45, 90);
+                    int Spd = Global.Randomizer.Next(MinAnimSpeed, MaxAnimSpeed);
 
                     if (CurLetter.Colour != NewLetter.Colour)
                         CurLetter.ColourAnimate(NewLetter.Colour, Spd);

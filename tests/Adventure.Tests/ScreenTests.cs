@@ -18,6 +18,10 @@ namespace Adventure.Tests
             TestGame.Press(Keys.Space);
             Title.Update();
             Assert.Equal(GameState.Menu, Global.State);
+
+            // A letter the new screen has no place for goes at the speed asked for too.
+            Letters Shown = Letters.TransitionScene(new Letters(new[] { new Letter("A", Color.White, Vector2.Zero), new Letter("B", Color.White, Vector2.Zero) }), new Letters(new[] { new Letter("A", Color.White, Vector2.One) }), 20, 40);
+            Assert.All(Shown, L => Assert.InRange(L.MoveAnimSpeed, 20, 39));
         }
 
         [Fact]
